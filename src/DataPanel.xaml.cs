@@ -147,11 +147,12 @@ namespace FenviRa
 
             foreach (var group in groupByMetadatas)
             {
-                GroupPanel gpanel = new GroupPanel() { Title = group.GroupName, Width = FullWidth };
+                GroupPanel gpanel = new GroupPanel() { Title = group.GroupName, Width = FullWidth, Columns = Columns };
                 this.stkpnlMain.Children.Add(gpanel);
 
                 foreach (var metadata in group.metadatas)
                 {
+                    if (!metadata.Visible) continue;
                     TextBlock lblName = GetLabel(metadata.Title, LabelWidth);
 
                     // Precedence is the virtual override, then the delegate, then the factory. The
@@ -172,15 +173,20 @@ namespace FenviRa
                         // property.
                         cntrl.Tag = metadata;
                         SetSize(cntrl, metadata);
+                        cntrl.IsEnabled = metadata.Enable;
 
-                        gpanel.Children.Add(new MetaControl(lblName, cntrl) { Width = ControlWidth });
+                        OverrideControl(metadata, cntrl, false);
+                        if (OverrideControlDelegate != null)
+                            OverrideControlDelegate(metadata, cntrl, false);
+
+                        gpanel.Children.Add(new MetaControl(lblName, cntrl) { Width = ControlWidth, MetaDataName = metadata.Name });
                     }
                     else
                     {
                         // Placeholder for a type that no source could handle. It gets no binding
                         // and no Tag.
                         TextBlock errorMsg = GetLabel("Unknown Control", ControlWidth - LabelWidth);
-                        gpanel.Children.Add(new MetaControl(lblName, errorMsg));
+                        gpanel.Children.Add(new MetaControl(lblName, errorMsg) { MetaDataName = metadata.Name });
                     }
                 }
             }

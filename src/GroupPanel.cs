@@ -46,7 +46,7 @@ namespace FenviRa
         public void GroupPanel_Loaded(object sender, RoutedEventArgs e) 
         {
             grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(HeaderHeight, GridUnitType.Pixel) });
-            // This is the row that the field grid and every field sit in.
+            // The first row of fields; setControlPosition adds a row for each further one.
             grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(0, GridUnitType.Star) });
             
             switch (_columns) 
@@ -77,7 +77,8 @@ namespace FenviRa
 
             border.SetValue(Grid.RowProperty, 0);
             border.SetValue(Grid.ColumnProperty, 0);
-            this.Children.Add(border);
+            border.SetValue(Grid.ColumnSpanProperty, grid.ColumnDefinitions.Count);
+            grid.Children.Add(border);
             this.Children.Add(grid);
 
             setControlPosition(copyChildren);
@@ -85,7 +86,7 @@ namespace FenviRa
 
         /// <summary>
         /// Only MetaControl children are placed. Any other child has already been cleared and is
-        /// not added back. For Triple, the fifth field (r = 4) gets row 1, column 1.
+        /// not added back. For Triple, the fifth field (r = 4) gets row 2, column 1.
         /// </summary>
         private void setControlPosition(UIElement[] copyChildren) 
         {
@@ -97,19 +98,21 @@ namespace FenviRa
                     switch (_columns) 
                     {
                         case Column.Single:
-                            element.SetValue(Grid.RowProperty, r);
+                            element.SetValue(Grid.RowProperty, r + 1);
                             element.SetValue(Grid.ColumnProperty, 0);
                             break;
                         case Column.Triple:
-                            element.SetValue(Grid.RowProperty, r / 3);
+                            element.SetValue(Grid.RowProperty, r / 3 + 1);
                             element.SetValue(Grid.ColumnProperty, r % 3);
                             break;
                         case Column.Double:
                         default:
-                            element.SetValue(Grid.RowProperty, r / 2);
+                            element.SetValue(Grid.RowProperty, r / 2 + 1);
                             element.SetValue(Grid.ColumnProperty, r % 2);
                             break;
                     }
+                    while (grid.RowDefinitions.Count <= Grid.GetRow(element))
+                        grid.RowDefinitions.Add(new RowDefinition() { Height = GridLength.Auto });
                     grid.Children.Add(element);
                     r++;
                 }
@@ -125,7 +128,7 @@ namespace FenviRa
             return new Border()
             {
                 Margin = UIDefaults.GetMargin(),
-                CornerRadius = new CornerRadius(7),
+                CornerRadius = new CornerRadius(HeadCornerRadius),
                 HorizontalAlignment = HorizontalAlignment.Left,
                 Width = this.Width - UIDefaults.Margin * 2,
                 Background = new SolidColorBrush() { Color = Colors.Blue },
