@@ -105,9 +105,7 @@ namespace FenviRa
             else
             {
 
-                // This creates an instance just to test it, so a class type without a public
-                // parameterless constructor throws here.
-                if ((metadata.MetaType.IsClass && Activator.CreateInstance(metadata.MetaType) is IEnumerable))
+                if ((metadata.MetaType.IsClass && typeof(IEnumerable).IsAssignableFrom(metadata.MetaType)))
                 {
                     if (metadata.MetaType.IsGenericType)
                     {
@@ -124,7 +122,7 @@ namespace FenviRa
                         }
                     }
                     else
-                        if (Activator.CreateInstance(metadata.MetaType) is ICollection)
+                        if (typeof(ICollection).IsAssignableFrom(metadata.MetaType))
                             control = (Control)Activator.CreateInstance(UIDefaults.RegisterdControls[typeof(ICollection)].ControlType);
                         else
                             control = (Control)Activator.CreateInstance(UIDefaults.RegisterdControls[typeof(IEnumerable)].ControlType);
@@ -137,6 +135,7 @@ namespace FenviRa
                     if ((control as ComboBox) != null)
                     {
                         (control as ComboBox).DisplayMemberPath = "Key";
+                        (control as ComboBox).SelectedValuePath = "Value";
                         (control as ComboBox).ItemsSource = OtherExtra.GetEnumCollection(metadata.MetaType);
                     }
                 }
@@ -166,9 +165,8 @@ namespace FenviRa
             if (bea.DataBinded)
                 return;
 
-            // The binding uses default settings, so it is one-way unless a subscriber binds
-            // differently.
-            Binding b = new Binding(metadata.Name) { Source = entity };
+            // A read-only property binds one way; any other binds two way, so edits reach the entity.
+            Binding b = new Binding(metadata.Name) { Source = entity, Mode = metadata.ReadOnly ? BindingMode.OneWay : BindingMode.TwoWay };
 
             // The type checks run in order and the first match wins, so a subclass of a listed
             // control type takes that type's binding.
@@ -190,7 +188,11 @@ namespace FenviRa
             }
             else if (control is ComboBox)
             {
-                control.SetBinding(ComboBox.SelectedItemProperty, b);
+                control.SetBinding(ComboBox.SelectedValueProperty, b);
+            }
+            else if (control is MetaGrid)
+            {
+                control.SetBinding(FrameworkElement.DataContextProperty, b);
             }
             else
             {

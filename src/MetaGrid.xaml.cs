@@ -9,10 +9,6 @@ namespace FenviRa
 {
     public partial class MetaGrid : UserControl
     {
-        /// <summary>
-        /// Only stored here; nothing in this class passes it to TheGrid, so setting it does not
-        /// change the rows shown.
-        /// </summary>
         private ICollection c;
 
         public MetaGrid()
@@ -28,6 +24,7 @@ namespace FenviRa
             set
             {
                 c = value;
+                TheGrid.ItemsSource = value;
             }
         }
     }

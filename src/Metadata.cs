@@ -28,8 +28,8 @@ namespace FenviRa
             _title = _name;
             
             _type = pInfo.PropertyType;
-            // A property without a setter starts read-only, but the attribute's ReadOnly value
-            // replaces this, so a setter-less property can still be marked editable.
+            // A property without a setter starts read-only, and the attribute's ReadOnly value
+            // cannot make it editable.
             _readOnly = !_pInfo.CanWrite;
 
             getUIAtributes();
@@ -128,7 +128,7 @@ namespace FenviRa
             // constructor defaults (name as title, index 0) apply only to properties without it.
             if (CustomAttribute.HasAttribute(_pInfo, out _visualization))
             {
-                _readOnly = _visualization.ReadOnly;
+                _readOnly = _visualization.ReadOnly || !_pInfo.CanWrite;
                 _visible = _visualization.Visible;
                 _enable = _visualization.Enable;
                 _title = _visualization.Title;

@@ -55,6 +55,14 @@ namespace FenviRa.Tests
         }
 
         [Fact]
+        public void AttributeCannotMakeASetterlessPropertyEditable()
+        {
+            Assert.True(provider.GetMetadata(new Sample(), "Fixed").ReadOnly);
+            Assert.True(provider.GetMetadata(new Sample(), "Locked").ReadOnly);
+            Assert.False(provider.GetMetadata(new Sample(), "Open").ReadOnly);
+        }
+
+        [Fact]
         public void LookupByNameFindsThePropertyOrThrows()
         {
             Assert.Equal(typeof(int), provider.GetMetadata<Sample>("Age").MetaType);
