@@ -41,10 +41,14 @@ namespace FenviRa
         public GroupPanel()
         {
             this.Loaded += new RoutedEventHandler(GroupPanel_Loaded);
+            // Each panel gets its own collection; the registered default would be shared by all.
+            SetValue(ControlsProperty, new Collection<MetaControl>());
         }
 
         public void GroupPanel_Loaded(object sender, RoutedEventArgs e) 
         {
+            // The layout is built once; Loaded fires again each time the panel re-enters the tree.
+            this.Loaded -= GroupPanel_Loaded;
             grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(HeaderHeight, GridUnitType.Pixel) });
             // The first row of fields; setControlPosition adds a row for each further one.
             grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(0, GridUnitType.Star) });
