@@ -9,7 +9,7 @@ namespace FenviRa
 {
     public partial class MetaGrid : UserControl
     {
-        private ICollection c;
+        private ICollection _entityCollection;
 
         public MetaGrid()
         {
@@ -19,11 +19,11 @@ namespace FenviRa
         {
             get
             {
-                return c;
+                return _entityCollection;
             }
             set
             {
-                c = value;
+                _entityCollection = value;
                 TheGrid.ItemsSource = value;
             }
         }
