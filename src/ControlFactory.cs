@@ -100,7 +100,7 @@ namespace FenviRa
             if (UIDefaults.IsRegisterdControl(metadata.MetaType))
             {
                 control = (Control)Activator.CreateInstance(UIDefaults.RegisterdControls[metadata.MetaType].ControlType);
-                control.Width = (double)UIDefaults.RegisterdControls[metadata.MetaType].DefaultWidth;
+                control.Width = UIDefaults.RegisterdControls[metadata.MetaType].DefaultWidth;
             }
             else
             {

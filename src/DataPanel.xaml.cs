@@ -125,8 +125,7 @@ namespace FenviRa
             if (DataContext == null) return;
 
             lblTitle.Text = DataContext.ToString();
-            List<Metadata> metadataList = new List<Metadata>();
-            metadataList = MetadataProvider.GetMetadataCollection(DataContext);
+            List<Metadata> metadataList = MetadataProvider.GetMetadataCollection(DataContext);
 
 
             // Sorting before grouping puts the groups in GroupName order and the properties in
@@ -210,8 +209,7 @@ namespace FenviRa
         #region GetLabel
         private TextBlock GetLabel(string text, double width)
         {
-            TextBlock lbl = new TextBlock() { Text = text, Width = width };
-            return lbl;
+            return new TextBlock() { Text = text, Width = width };
 
         }
         #endregion

@@ -12,8 +12,7 @@ namespace FenviRa
         /// </summary>
         public Metadata GetMetadata(object entity, PropertyInfo pInfo)
         {
-            Metadata md = new Metadata(pInfo);
-            return md;
+            return new Metadata(pInfo);
         }
 
 
@@ -36,8 +35,7 @@ namespace FenviRa
             PropertyInfo pInfo =typeof(T).GetProperty(propertyName) ;
             if (pInfo == null) throw new NullReferenceException("propertyName not found.");
 
-            Metadata md = new Metadata(pInfo );
-            return md;
+            return new Metadata(pInfo);
         }
 
 
